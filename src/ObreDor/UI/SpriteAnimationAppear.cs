@@ -34,10 +34,10 @@ namespace ObreDor.UI
 		}
 
 		/// <summary>
-		/// Hides the base method, so Play's OnComplete callback resolves here and onEffectComplete
-		/// is never invoked.
+		/// Shows the last frame and, with disappear, hands the children on and deactivates; then
+		/// fires onEffectComplete.
 		/// </summary>
-		public new void OnComplete()
+		public override void OnComplete()
 		{
 			img.sprite = animationSprites[animationSprites.Length-1];
 			shouldUpdate = false;
@@ -51,6 +51,7 @@ namespace ObreDor.UI
 				}
 				gameObject.SetActive(false);
 			}
+			base.OnComplete();
 		}
 
 		public void OnStart()

@@ -33,8 +33,7 @@ namespace ObreDor.UI
 				appliedDuration = duration * initialText.Length;
 			}
 
-			// Without OnComplete, onEffectComplete never fires for this effect.
-			mText.DOText(initialText, appliedDuration, true, ScrambleMode.None).SetDelay(delay).SetEase(easing);
+			mText.DOText(initialText, appliedDuration, true, ScrambleMode.None).SetDelay(delay).SetEase(easing).OnComplete(OnComplete);
 		}
 	}
 }
