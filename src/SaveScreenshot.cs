@@ -10,7 +10,7 @@ public class SaveScreenshot : InstanceBehaviour
 	public void TakeScreenshot(System.Action<Texture> callback)
 	{
 		// The screenshot is taken inside a coroutine on this behaviour, so it must be active.
-		base.StartCoroutine(TextureExtensions.TakeScreenshot(delegate (Texture2D texture)
+		StartCoroutine(TextureExtensions.TakeScreenshot(delegate (Texture2D texture)
 		{
 			// Saving is asynchronous; the callback gets the texture before the gallery result is
 			// known.
