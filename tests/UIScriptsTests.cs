@@ -7,12 +7,12 @@ using VoxelBusters.NativePlugins;
 using Xunit;
 
 // One class, so the tests take the static player loop one at a time.
-public class JobTests
+public class UIScriptsTests
 {
 	readonly System.IO.StringWriter output = new();
 	int completed;
 
-	public JobTests() => Console.SetOut(output);
+	public UIScriptsTests() => Console.SetOut(output);
 
 	T Load<T>(Action<T> setFields) where T : BaseUIEffect => PlayerLoop.Load<T>(e =>
 	{
